@@ -391,11 +391,11 @@ namespace USBMSR_Utility
                 lenStr = bName.Length - 3;
                 if (bName.Equals("cboLanguage"))
                 {
-                    sOut = bName.Substring(2, lenStr) + sDelimeter + cmb.Text;
+                    sOut = bName.Substring(3, lenStr) + sDelimeter + cmb.Text;
                 }
                 else
                 {
-                    sOut = bName.Substring(2, lenStr) + sDelimeter + Convert.ToString(cmb.SelectedIndex);
+                    sOut = bName.Substring(3, lenStr) + sDelimeter + Convert.ToString(cmb.SelectedIndex);
                 }
             }
             else if (bType == typeof(NumericUpDown))
