@@ -269,7 +269,7 @@ namespace USBMSR_Utility
             }
 
             new CTextStreamReadWrite(CTextStreamReadWrite.CombineDirAndFile(m_sBaseDir, HISTORY_FILE)).Write(sText + sPath + "\r\n");
-            RefreshHistory();
+            cboHistory.Items.Add(sPath);
         }
 
         private void RefreshHistory()
