@@ -207,7 +207,16 @@ namespace USBMSR_Utility
             foreach (Control ctl in UpdateOrderControls())
                 sOut += m_oMSR.GetUIValueToSaveInfo(ctl, SAVE_DELIMITER, true);
 
-            new CTextStreamReadWrite(sSavePath).Write(sOut);
+            try
+            {
+                new CTextStreamReadWrite(sSavePath).Write(sOut);
+            }
+            catch (Exception cEx)
+            {
+                MessageBox.Show(cEx.Message);
+                return;
+            }
+
             AddHistory(sSavePath);
         }
 
