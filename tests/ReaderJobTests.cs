@@ -57,7 +57,7 @@ namespace USBMSRUtility.Tests
         }
 
         [Fact]
-        public void Connect_ReaderArrives_OtherPidIsRemovedAndCommandsFail()
+        public void Connect_ReaderArrives_OtherPidIsRemovedAndCommandsFail_DisposeClosesDevice()
         {
             bool blArrived = false;
             bool blRemoved = false;
@@ -75,6 +75,10 @@ namespace USBMSRUtility.Tests
             Assert.False(oComm.SpecifiedUsbhid.EnabledDevice());
             Assert.True(blRemoved);
             Assert.False(m_oMSR.setMJRSetting(oComm.SpecifiedUsbhid, true));
+
+            SpecifiedHidUsbDevice oUsb = m_oComm.SpecifiedUsbhid;
+            m_oComm.Dispose();
+            Assert.False(oUsb.ConnectStatus);
         }
 
         [Fact]

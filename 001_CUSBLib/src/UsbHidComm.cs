@@ -295,6 +295,17 @@ namespace CUSBLib
         {
             if( disposing && components != null )
                 components.Dispose();
+            if( disposing && m_SpecifiedDevice != null )
+            {
+                m_SpecifiedDevice.DataReceive -= new CUSBLib.DataRecievedEventHandler(DataRecieved);
+                m_SpecifiedDevice.DataSend -= new CUSBLib.DataSendEventHandler(DataSend);
+
+                m_SpecifiedDevice.OnDeviceConnect -= new EventHandler(DeviceArrived);
+                m_SpecifiedDevice.OnDeviceDisconnect -= new EventHandler(DeviceRemoved);
+
+                m_SpecifiedDevice.Dispose();
+                m_SpecifiedDevice = null;
+            }
             base.Dispose(disposing);
         }	
 

@@ -294,21 +294,25 @@ namespace USBMSR_Utility
                 {
                     if (ibx > 76) ibx = 1;
                     nudX.Value = ibx;
+                    blres = true;
                 }
                 else if (checkStr.IndexOf("TK2") > -1)
                 {
                     if (ibx > 37) ibx = 1;
                     nudX.Value = ibx;
+                    blres = true;
                 }
                 else if (checkStr.IndexOf("TK3") > -1)
                 {
                     if (ibx > 104) ibx = 1;
                     nudX.Value = ibx;
+                    blres = true;
                 }
                 else if (checkStr.IndexOf("JIS") > -1)
                 {
                     if (ibx > 69) ibx = 1;
                     nudX.Value = ibx;
+                    blres = true;
                 }
                 else
                 {
@@ -855,7 +859,10 @@ namespace USBMSR_Utility
             bool blRes = false;
 
             blRes = RefreshSendFeature(m_KBCmd.CMD_getFirmwareVersion());
-            blRes = ImmediateCommand(oUsb, false, out sFv);
+            if (blRes)
+                blRes = ImmediateCommand(oUsb, false, out sFv);
+            else
+                sFv = string.Empty;
 
             return blRes;
         }
