@@ -1,4 +1,4 @@
-// Stand-in for the Windows HID calls of 001_CUSBLib/src/HidDeviceIO.cs, compiled in their place
+// Stand-in for the Windows HID calls of CUSBLib/src/HidDeviceIO.cs, compiled in their place
 // off Windows. It emulates one reader plugged in, VID 04D8 and PID 0100, and answers no other IDs.
 // The reader keeps its settings in memory for the life of the process, across close and reopen:
 // a set command stores what it carries and a get command answers from what is stored, in the
