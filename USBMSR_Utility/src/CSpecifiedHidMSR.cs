@@ -105,7 +105,6 @@ namespace USBMSR_Utility
         {
             string fileSTR = string.Empty;
             string fileResult = string.Empty;
-            string sTemp = string.Empty;
 
             fileSTR = CTextStreamReadWrite.CombineDirAndFile(sDir, sFileName);
             try
@@ -116,11 +115,10 @@ namespace USBMSR_Utility
                     fileResult = textRW.Read();
                     if (fileResult.Length > 0)
                     {
-                        sTemp = fileResult;
                         char[] dp = { '\r', '\n' };
                         // Splitting on both CR and LF with RemoveEmptyEntries handles CRLF and
                         // LF-only files alike.
-                        return sTemp.Split(dp, StringSplitOptions.RemoveEmptyEntries);
+                        return fileResult.Split(dp, StringSplitOptions.RemoveEmptyEntries);
                     }
                 }
 
@@ -266,7 +264,7 @@ namespace USBMSR_Utility
         /// </summary>
         private bool SetNumericUpDownFromSaveInfo(object obx, string sval)
         {
-            NumericUpDown nudX = null; ;
+            NumericUpDown nudX = null;
             string checkStr = string.Empty;
             bool blres = false;
 
@@ -553,13 +551,10 @@ namespace USBMSR_Utility
             int iEqu = -1;
             int iCma = -1;
 
-            string hString = string.Empty;
-
             if (sKeyMapLine.Length == 0)
                 return false;
     
-            hString = sKeyMapLine.ToUpper();
-            sKeyMapLine = hString;
+            sKeyMapLine = sKeyMapLine.ToUpper();
 
             iEqu = sKeyMapLine.LastIndexOf('=');
             iCma = sKeyMapLine.LastIndexOf(",");
@@ -701,8 +696,7 @@ namespace USBMSR_Utility
             bCi = 0x00;
             bIi = 0x00;
 
-            hString = sKeyMapLine.ToUpper();
-            sKeyMapLine = hString;
+            sKeyMapLine = sKeyMapLine.ToUpper();
 
             iEqu = sKeyMapLine.LastIndexOf('=');
             iCma = sKeyMapLine.LastIndexOf(",");
@@ -967,7 +961,6 @@ namespace USBMSR_Utility
         public int UpdateJis2Mode(SpecifiedHidUsbDevice oUsb, byte lockSts, string sVal)
         {
             int errCount = 0;
-            string sOut = string.Empty;
 
             this.UpdateSetFeature(oUsb, m_KBCmd.CMD_SetJis2Mode(lockSts, sVal), ref errCount);
 
@@ -982,8 +975,6 @@ namespace USBMSR_Utility
         /// </summary>
         public int Update(SpecifiedHidUsbDevice oUsb, string sKeyMapPath,string[] arrsVal)
         {
-            bool blRes = false;
-             
             int errCount = 0;
             int orderItem = 0;
 
@@ -1298,7 +1289,7 @@ namespace USBMSR_Utility
             if (arrbGetfeat == null)
                 return false;
 
-            m_KBCmd.GetCmdInfo((int)arrbGetfeat[1], out iCmdTyp, out iPoint, out iEnd);
+            m_KBCmd.GetCmdInfo(arrbGetfeat[1], out iCmdTyp, out iPoint, out iEnd);
 
             if (!(iPoint < 0))
             {

@@ -55,14 +55,12 @@ namespace USBMSR_Utility
 
         public bool ByteArrayTransString(byte[] arrData, int startIdx, int iLen,out string outStr)
         {
-            int dataLen = 0;
             int endIdx= -1;
             string strTmp = string.Empty;
             byte[] byteData = null;
 
             outStr = string.Empty;
             if (arrData == null) return false;
-            dataLen =arrData.Length;
             // endIdx set here is always overwritten below, so only the converted buffer's length
             // decides the loop bounds.
             if( startIdx> 0 ){
@@ -159,7 +157,6 @@ namespace USBMSR_Utility
         /// <param name="sStr">含代表字符的字串</param>
         public string ReplaceWithByte(string sStr)
         {
-            bool blFind = false;
             string sOldStr = string.Empty;
             string sRepStr = string.Empty;
             int iIndex = -1;
