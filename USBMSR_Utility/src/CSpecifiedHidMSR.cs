@@ -863,9 +863,9 @@ namespace USBMSR_Utility
 
         /// <summary>
         /// Reads the device settings into 31 strings. Indexes 0-13 are package strings read one
-        /// reply after another, following a single package-prefix request. Indexes 14-30 are the 17
-        /// output-mode fields. If iPropNum is not 31, nothing is read and iPropNum itself is
-        /// returned. Otherwise the return value is the number of failed reads.
+        /// reply after another, following a single package-prefix request. Indexes 14-29 are the 16
+        /// output-mode fields, and index 30 stays null. If iPropNum is not 31, nothing is read and
+        /// iPropNum itself is returned. Otherwise the return value is the number of failed reads.
         /// </summary>
         public int Restore(SpecifiedHidUsbDevice oUsb, int iPropNum, out string[] arrsVal)
         {
@@ -1201,7 +1201,7 @@ namespace USBMSR_Utility
         /// <summary>
         /// Reply layout: report ID, command code, fixed byte, then TK1-3 decode, six sentinel bytes
         /// (start and end for each track), output order, and SC/length pairs for tracks 1-3. That
-        /// is 20 bytes, read at indexes 0-19.
+        /// is 19 bytes, read at indexes 0-18.
         /// </summary>
         private bool ImmediateCommand(SpecifiedHidUsbDevice oUsb, out stMSROutputDetail msrOO)
         {
