@@ -15,10 +15,10 @@ namespace CUSBLib
 		private bool m_bEnabled;
 
 
-		public DataRecievedEventArgs(bool bEnabled,byte[] bReieved)
+		public DataRecievedEventArgs(bool bEnabled,byte[] bRecieved)
 		{
 			m_bEnabled = bEnabled;
-			m_bRecieved = bReieved;
+			m_bRecieved = bRecieved;
 			m_bException = false;
 		}
 
@@ -67,10 +67,10 @@ namespace CUSBLib
 		/// <summary>
 		/// The byte array is kept as passed, not copied.
 		/// </summary>
-		public DataSendEventArgs(bool bEnabled,byte[] bReieved)
+		public DataSendEventArgs(bool bEnabled,byte[] bSent)
 		{
 			m_bEnabled = bEnabled;
-			m_bSent = bReieved;
+			m_bSent = bSent;
 			m_bException = false;
 		}
 
